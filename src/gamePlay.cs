@@ -1,0 +1,143 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Rigidbody is required because jumps are applied as physics impulses in FixedUpdate.
+/// </summary>
+[RequireComponent(typeof(Rigidbody))]
+public class gamePlay : MonoBehaviour {
+	public GUIStyle guistyle;
+	/// <summary>
+	/// swipeControl starts at 2 and is kept within 1..3, so the player can turn at most 90 degrees
+	/// either way from the starting heading.
+	/// </summary>
+	public int candy,swipeControl=2;
+	public float forceConst=2e-05f;
+	public Transform player;
+	private Vector2 mouseDownVector, mouseUpVector,result;
+	public Vector3 jump ;
+	public Animator animationControl;
+	Rigidbody rb;
+	public bool isGrounded;
+	public bool runEnd{
+		set{
+			animationControl.SetBool ("runEnd", value);
+		}
+	}
+	public float runSpeed;
+	float speedTransporter;
+	bool runControl, jumpControl;
+
+	public int baslangic;
+	public GameObject startButton;
+	public GameObject restartButton;
+	public GameObject banner;
+
+	void Start () {
+		restartButton.SetActive (false); 
+		// The game stays frozen until startPlay sets timeScale back to 1.
+		Time.timeScale = 0;
+		// Keeps the configured speed so resuming after a stop restores it.
+		speedTransporter=runSpeed;
+		animationControl=GetComponent<Animator>();
+		animationControl.Play ("maya-run", -1, 0f);
+		runControl = false;
+		rb=GetComponent<Rigidbody>();
+		jump =new Vector3 (0, 0.1f, 0);
+		jumpControl=false;
+	}
+		
+	void FixedUpdate () {
+		// Update only sets the flag; the impulse is applied here on the physics step, once per
+		// swipe.
+		if (jumpControl == true) {
+			rb.AddForce (jump * forceConst, ForceMode.Impulse);
+			isGrounded = false;
+			jumpControl = false;
+		}
+		gameObject.transform.Translate (0, 0, runSpeed*Time.deltaTime);
+
+	}
+	void Update (){
+		if (Input.GetMouseButtonDown (0)) {
+			mouseDownVector=new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+		}
+		if (Input.GetMouseButtonUp (0)) {
+			mouseUpVector =new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+			// Down minus up: positive x is a leftward swipe, positive y a downward one. Swipes
+			// under 100 pixels, or with equal x and y, do nothing.
+			result = new Vector2(mouseDownVector.x - mouseUpVector.x,mouseDownVector.y - mouseUpVector.y);
+			if(Mathf.Abs(result.x)>Mathf.Abs(result.y)){
+				if (result.x >100 && swipeControl!=3) {
+					swipeControl++;
+					player.gameObject.transform.Rotate (0, -90, 0);
+				}
+				if (result.x < -100 && swipeControl!=1) {
+					swipeControl--;
+					player.gameObject.transform.Rotate (0, 90, 0);
+				}
+			}else if(Mathf.Abs(result.x)<Mathf.Abs(result.y)){
+				if (result.y >100) {
+					runControlCLass();
+				}
+				// An upward swipe jumps only while grounded, which blocks a second jump in
+				// mid-air.
+				if (result.y < -100 && isGrounded) {
+					animationControl.Play ("maya-jump", -1, 0f);
+					jumpControl=true;
+				}
+			}
+		}
+	}
+		
+	/// <summary>
+	/// Any ongoing contact counts as ground. The flag is cleared again only when a jump fires.
+	/// </summary>
+	void OnCollisionStay(){
+		isGrounded = true;
+	}
+	void OnTriggerEnter(Collider other){
+		if (other.gameObject.tag == "Candy") {
+			candy++;
+			Destroy (other.gameObject);
+		}
+		if (other.gameObject.tag == "Sea") {
+			SceneManager.LoadScene ("1");
+		}
+		if (other.gameObject.tag == "Castle") {
+			restartButton.SetActive (true); 
+			runSpeed = 0;
+			// At the castle the character stops, turns to face back, idles and shows the restart
+			// button.
+			gameObject.transform.Rotate (0, 180 , 0);
+			animationControl.Play ("maya-idle", -1, 0f);
+		}
+	}
+	void runControlCLass(){
+		// runControl false means running; each downward swipe toggles between stopping and
+		// resuming.
+		if (!runControl) {
+			runEnd = true;
+			animationControl.Play ("maya-run-end", -1, 0f);
+			runSpeed = 0;
+		} else {
+			runSpeed = speedTransporter;
+			runEnd = false;
+			animationControl.Play ("maya-run", -1, 0f);	
+		}
+		runControl = !runControl;
+	}
+	void OnGUI(){
+		if (Time.timeScale == 1) {
+			GUI.Label (new Rect (0, -170, Screen.width, 500), "Puan: " + candy.ToString(), guistyle);
+		}
+	}
+	public void startPlay(){
+		Time.timeScale = 1;
+		startButton.SetActive (false);
+		banner.SetActive (false);
+	}
+	public void restart(){
+		Application.LoadLevel(Application.loadedLevel);
+	}
+}
