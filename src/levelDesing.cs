@@ -27,9 +27,9 @@ public class levelDesing : MonoBehaviour
         // depth is not scaled.
         levelList.GetComponent<RectTransform>().localScale = new Vector3(Screen.width / 1440f, Screen.width / 1440f, 1);
         // GetInt returns 0 when maxLevel was never saved, so the bound is -1 and nothing unlocks;
-        // maxLevel 1 also unlocks nothing, leaving only level 1 open. A maxLevel above
-        // lockedList.Length + 1 indexes past the array and throws.
-        for (int i = 0; i < PlayerPrefs.GetInt("maxLevel") - 1; i = i + 1) 
+        // maxLevel 1 also unlocks nothing, leaving only level 1 open. The loop stops at the end of
+        // lockedList, so a maxLevel past the last level opens them all.
+        for (int i = 0; i < PlayerPrefs.GetInt("maxLevel") - 1 && i < lockedList.Length; i = i + 1) 
         {
             lockedList[i].SetActive(false);
         }

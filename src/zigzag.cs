@@ -118,8 +118,12 @@ public class zigzag : MonoBehaviour {
 		Application.LoadLevel(Application.loadedLevel);
 	}
 	public void nextGame(){
-		// Only thisLevel advances before the reload, so Start builds the next, longer path.
+		// thisLevel advances before the reload, so Start builds the next, longer path, and maxLevel
+		// follows it so the level select opens it.
 		PlayerPrefs.SetInt ("thisLevel", PlayerPrefs.GetInt ("thisLevel") + 1);
+		if (PlayerPrefs.GetInt ("thisLevel") > PlayerPrefs.GetInt ("maxLevel")) {
+			PlayerPrefs.SetInt ("maxLevel", PlayerPrefs.GetInt ("thisLevel"));
+		}
 		PlayerPrefs.SetFloat("speed",(PlayerPrefs.GetInt ("thisLevel")/100));
 		Application.LoadLevel(Application.loadedLevel);
 	}
@@ -128,7 +132,7 @@ public class zigzag : MonoBehaviour {
 		Application.LoadLevel (1);
 	}
 	public void menuGame(){
-
+		Application.LoadLevel (0);
 	}
 
 }
