@@ -200,7 +200,7 @@ public static class Program {
 		return status
 			+ $"banner {play.banner.transform.position} {shown(play.banner)}  startButton {play.startButton.transform.position} {shown(play.startButton)}  restartButton {shown(play.restartButton)}  UiRoot scale {path.UiRoot.transform.localScale}\n"
 			+ $"player {play.transform.position} heading {Degrees(facing.x, facing.z)}  swipeControl {play.swipeControl}  runSpeed {play.runSpeed}  candy {play.candy}  animation {animator.state}  runEnd {animator.GetBool("runEnd")}  isGrounded {play.isGrounded}  velocity {play.GetComponent<Rigidbody>().velocity}  label {GUI.label ?? "none"}\n"
-			+ $"path {SceneManager.objects.Count(g => g.name == "cube(Clone)")} cubes {stars.Length} stars  finish {fin?.transform.position}  colour {path.cube.GetComponent<Renderer>().sharedMaterial.color}{spun}";
+			+ $"path {SceneManager.objects.Count(g => g.name == "cube(Clone)")} cubes {stars.Length} stars  finish {fin.transform.position}  colour {path.cube.GetComponent<Renderer>().sharedMaterial.color}{spun}";
 	}
 
 	// Whole degrees, 0 to 359, of the angle whose sine goes with y and cosine with x.

@@ -115,7 +115,6 @@ namespace UnityEngine {
 		public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
 	}
 
-	[System.AttributeUsage(System.AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponentAttribute : System.Attribute {
 		public RequireComponentAttribute(System.Type requiredComponent) { }
 	}
