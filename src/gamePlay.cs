@@ -77,7 +77,7 @@ public class gamePlay : MonoBehaviour {
 					player.gameObject.transform.Rotate (0, 90, 0);
 				}
 			}else if(Mathf.Abs(result.x)<Mathf.Abs(result.y)){
-				if (result.y >100) {
+				if (result.y >100 && !restartButton.activeSelf) {
 					runControlCLass();
 				}
 				// An upward swipe jumps only while grounded, which blocks a second jump in
@@ -114,8 +114,8 @@ public class gamePlay : MonoBehaviour {
 		}
 	}
 	void runControlCLass(){
-		// runControl false means running; each downward swipe toggles between stopping and
-		// resuming.
+		// runControl false means running; each downward swipe before the castle toggles between
+		// stopping and resuming.
 		if (!runControl) {
 			runEnd = true;
 			animationControl.Play ("maya-run-end", -1, 0f);

@@ -124,7 +124,7 @@ public class zigzag : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("thisLevel") > PlayerPrefs.GetInt ("maxLevel")) {
 			PlayerPrefs.SetInt ("maxLevel", PlayerPrefs.GetInt ("thisLevel"));
 		}
-		PlayerPrefs.SetFloat("speed",(PlayerPrefs.GetInt ("thisLevel")/100));
+		PlayerPrefs.SetFloat("speed",(PlayerPrefs.GetInt ("thisLevel")/100f));
 		Application.LoadLevel(Application.loadedLevel);
 	}
 

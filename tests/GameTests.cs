@@ -133,6 +133,10 @@ public class GameTests {
 		Assert.Equal("maya-idle", Animator.state);
 		Assert.True(Play.restartButton.activeSelf);
 		Near(Play.transform.rotation * new Vector3(0, 0, 1), 0, 0, -1);
+		Program.Run(Down);
+		Program.Run(Down);
+		Assert.Equal(0, Play.runSpeed);
+		Assert.Equal("maya-idle", Animator.state);
 	}
 
 	[Theory]
