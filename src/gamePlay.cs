@@ -26,7 +26,7 @@ public class gamePlay : MonoBehaviour {
 	}
 	public float runSpeed;
 	float speedTransporter;
-	bool runControl, jumpControl;
+	bool runStopped, jumpControl;
 
 	public int baslangic;
 	public GameObject startButton;
@@ -41,7 +41,7 @@ public class gamePlay : MonoBehaviour {
 		speedTransporter=runSpeed;
 		animationControl=GetComponent<Animator>();
 		animationControl.Play ("maya-run", -1, 0f);
-		runControl = false;
+		runStopped = false;
 		rb=GetComponent<Rigidbody>();
 		jump =new Vector3 (0, 0.1f, 0);
 		jumpControl=false;
@@ -78,7 +78,7 @@ public class gamePlay : MonoBehaviour {
 				}
 			}else if(Mathf.Abs(result.x)<Mathf.Abs(result.y)){
 				if (result.y >100 && !restartButton.activeSelf) {
-					runControlCLass();
+					toggleRun();
 				}
 				// An upward swipe jumps only while grounded, which blocks a second jump in
 				// mid-air.
@@ -113,10 +113,9 @@ public class gamePlay : MonoBehaviour {
 			animationControl.Play ("maya-idle", -1, 0f);
 		}
 	}
-	void runControlCLass(){
-		// runControl false means running; each downward swipe before the castle toggles between
-		// stopping and resuming.
-		if (!runControl) {
+	void toggleRun(){
+		// Each downward swipe before the castle stops or resumes the run.
+		if (!runStopped) {
 			runEnd = true;
 			animationControl.Play ("maya-run-end", -1, 0f);
 			runSpeed = 0;
@@ -125,7 +124,7 @@ public class gamePlay : MonoBehaviour {
 			runEnd = false;
 			animationControl.Play ("maya-run", -1, 0f);	
 		}
-		runControl = !runControl;
+		runStopped = !runStopped;
 	}
 	void OnGUI(){
 		if (Time.timeScale == 1) {
