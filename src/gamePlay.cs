@@ -14,7 +14,7 @@ public class gamePlay : MonoBehaviour {
 	public int candy,swipeControl=2;
 	public float forceConst=2e-05f;
 	public Transform player;
-	private Vector2 mouseDownVector, mouseUpVector,result;
+	private Vector2 mouseDownVector, mouseUpVector,swipe;
 	public Vector3 jump ;
 	public Animator animationControl;
 	Rigidbody rb;
@@ -25,8 +25,8 @@ public class gamePlay : MonoBehaviour {
 		}
 	}
 	public float runSpeed;
-	float speedTransporter;
-	bool runStopped, jumpControl;
+	float savedRunSpeed;
+	bool runStopped, jumpPending;
 
 	public int baslangic;
 	public GameObject startButton;
@@ -38,22 +38,22 @@ public class gamePlay : MonoBehaviour {
 		// The game stays frozen until startPlay sets timeScale back to 1.
 		Time.timeScale = 0;
 		// Keeps the configured speed so resuming after a stop restores it.
-		speedTransporter=runSpeed;
+		savedRunSpeed=runSpeed;
 		animationControl=GetComponent<Animator>();
 		animationControl.Play ("maya-run", -1, 0f);
 		runStopped = false;
 		rb=GetComponent<Rigidbody>();
 		jump =new Vector3 (0, 0.1f, 0);
-		jumpControl=false;
+		jumpPending=false;
 	}
 		
 	void FixedUpdate () {
 		// Update only sets the flag; the impulse is applied here on the physics step, once per
 		// swipe.
-		if (jumpControl == true) {
+		if (jumpPending == true) {
 			rb.AddForce (jump * forceConst, ForceMode.Impulse);
 			isGrounded = false;
-			jumpControl = false;
+			jumpPending = false;
 		}
 		gameObject.transform.Translate (0, 0, runSpeed*Time.deltaTime);
 
@@ -66,25 +66,25 @@ public class gamePlay : MonoBehaviour {
 			mouseUpVector =new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			// Down minus up: positive x is a leftward swipe, positive y a downward one. Swipes
 			// under 100 pixels, or with equal x and y, do nothing.
-			result = new Vector2(mouseDownVector.x - mouseUpVector.x,mouseDownVector.y - mouseUpVector.y);
-			if(Mathf.Abs(result.x)>Mathf.Abs(result.y)){
-				if (result.x >100 && swipeControl!=3) {
+			swipe = new Vector2(mouseDownVector.x - mouseUpVector.x,mouseDownVector.y - mouseUpVector.y);
+			if(Mathf.Abs(swipe.x)>Mathf.Abs(swipe.y)){
+				if (swipe.x >100 && swipeControl!=3) {
 					swipeControl++;
 					player.gameObject.transform.Rotate (0, -90, 0);
 				}
-				if (result.x < -100 && swipeControl!=1) {
+				if (swipe.x < -100 && swipeControl!=1) {
 					swipeControl--;
 					player.gameObject.transform.Rotate (0, 90, 0);
 				}
-			}else if(Mathf.Abs(result.x)<Mathf.Abs(result.y)){
-				if (result.y >100 && !restartButton.activeSelf) {
+			}else if(Mathf.Abs(swipe.x)<Mathf.Abs(swipe.y)){
+				if (swipe.y >100 && !restartButton.activeSelf) {
 					toggleRun();
 				}
 				// An upward swipe jumps only while grounded, which blocks a second jump in
 				// mid-air.
-				if (result.y < -100 && isGrounded) {
+				if (swipe.y < -100 && isGrounded) {
 					animationControl.Play ("maya-jump", -1, 0f);
-					jumpControl=true;
+					jumpPending=true;
 				}
 			}
 		}
@@ -120,7 +120,7 @@ public class gamePlay : MonoBehaviour {
 			animationControl.Play ("maya-run-end", -1, 0f);
 			runSpeed = 0;
 		} else {
-			runSpeed = speedTransporter;
+			runSpeed = savedRunSpeed;
 			runEnd = false;
 			animationControl.Play ("maya-run", -1, 0f);	
 		}
