@@ -32,24 +32,24 @@ public class zigzag : MonoBehaviour {
 	}
 
 	public void cubeProgress() {
-		int RNGeasy = 0;
+		int randomAxis = 0;
 		// sharedMaterial changes the color of every cube using this material. At level 10 the hue
 		// is 0.1315.
 		cube.GetComponent<Renderer>().sharedMaterial.color = Color.HSVToRGB(PlayerPrefs.GetInt ("thisLevel")*0.01315f,1,1);
 		// The bound is inclusive, so howMany + 1 cubes are placed; level 3 places 31.
 		for (int x = 0; x <= howMany; x++) {
-			RNGeasy = Random.Range (0, 2);
+			randomAxis = Random.Range (0, 2);
 				// Each step moves exactly one cubeSize along one axis, so cubes stay adjacent. The
 				// two flags pick the axes and the sign.
 				if (directionTXFZ == true) {
 					if (directionTPFN == true) {
-						if (RNGeasy == 0) {
+						if (randomAxis == 0) {
 							startPosition = new Vector3 (startPosition.x + cubeSize, startPosition.y, startPosition.z);
 						} else {
 							startPosition = new Vector3 (startPosition.x, startPosition.y, startPosition.z + cubeSize);
 						}
 					} else {
-						if (RNGeasy == 0) {
+						if (randomAxis == 0) {
 							startPosition = new Vector3 (startPosition.x - cubeSize, startPosition.y, startPosition.z);
 						} else {
 							startPosition = new Vector3 (startPosition.x, startPosition.y, startPosition.z - cubeSize);
@@ -57,13 +57,13 @@ public class zigzag : MonoBehaviour {
 					}
 				} else {
 					if (directionTPFN == true) {
-						if (RNGeasy == 0) {
+						if (randomAxis == 0) {
 							startPosition = new Vector3 (startPosition.x, startPosition.y, startPosition.z + cubeSize);
 						} else {
 							startPosition = new Vector3 (startPosition.x + cubeSize, startPosition.y, startPosition.z);
 						}
 					} else {
-						if (RNGeasy == 0) {
+						if (randomAxis == 0) {
 							startPosition = new Vector3 (startPosition.x, startPosition.y, startPosition.z - cubeSize);
 						} else {
 							startPosition = new Vector3 (startPosition.x - cubeSize, startPosition.y, startPosition.z);
@@ -80,17 +80,17 @@ public class zigzag : MonoBehaviour {
 				Instantiate (cube, startPosition, this.startRotation.rotation);
 			}
 		}
-		// The finish cube goes one more step in the direction of the last step, since RNGeasy
+		// The finish cube goes one more step in the direction of the last step, since randomAxis
 		// keeps its final value.
 		if (directionTXFZ == true) {
 			if (directionTPFN == true) {
-				if (RNGeasy == 0) {
+				if (randomAxis == 0) {
 					Instantiate (fincube, new Vector3 (startPosition.x + cubeSize, startPosition.y, startPosition.z), this.startRotation.rotation);
 				} else {
 					Instantiate (fincube, new Vector3 (startPosition.x, startPosition.y, startPosition.z + cubeSize), this.startRotation.rotation);
 				}
 			} else {
-				if (RNGeasy == 0) {
+				if (randomAxis == 0) {
 					Instantiate (fincube, new Vector3 (startPosition.x - cubeSize, startPosition.y, startPosition.z), this.startRotation.rotation);
 				} else {
 					Instantiate (fincube, new Vector3 (startPosition.x, startPosition.y, startPosition.z - cubeSize), this.startRotation.rotation);
@@ -99,13 +99,13 @@ public class zigzag : MonoBehaviour {
 			}
 		} else {
 			if (directionTPFN == true) {
-				if (RNGeasy == 0) {
+				if (randomAxis == 0) {
 					Instantiate (fincube, new Vector3 (startPosition.x, startPosition.y, startPosition.z + cubeSize), this.startRotation.rotation);
 				} else {
 					Instantiate (fincube, new Vector3 (startPosition.x + cubeSize, startPosition.y, startPosition.z), this.startRotation.rotation);
 				}
 			} else {
-				if (RNGeasy == 0) {
+				if (randomAxis == 0) {
 					Instantiate (fincube, new Vector3 (startPosition.x, startPosition.y, startPosition.z - cubeSize), this.startRotation.rotation);
 				} else {
 					Instantiate (fincube, new Vector3 (startPosition.x - cubeSize, startPosition.y, startPosition.z), this.startRotation.rotation);
