@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,15 +8,12 @@ public class MenuLayout : MonoBehaviour {
 	public GameObject startButton;
 
 	void Start () {
-		List<Vector3> objPosition = new List<Vector3>();
 		float x = Screen.width;
 		float y = Screen.height;
 		// Centers both horizontally, the banner at 80% and the button at 30% of screen height; at
 		// 1080x1920, (540, 1536) and (540, 576).
-		objPosition.Add (new Vector3 (x/100*50, y/100*80, 0));
-		objPosition.Add (new Vector3 (x/100*50, y/100*30, 0));
-		banner.GetComponent<RectTransform>().transform.position=objPosition[0];
-		startButton.GetComponent<RectTransform>().transform.position=objPosition[1];
+		banner.GetComponent<RectTransform>().transform.position=new Vector3 (x/100*50, y/100*80, 0);
+		startButton.GetComponent<RectTransform>().transform.position=new Vector3 (x/100*50, y/100*30, 0);
 	}
 	
 
